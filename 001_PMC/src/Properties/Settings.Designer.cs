@@ -47,7 +47,9 @@ namespace PMC.Properties {
         public event SettingsReloadedEventHandler SettingsReloaded;
         
         private void SettingChangingEventHandler(object sender, System.Configuration.SettingChangingEventArgs e) {
-            settingChangingStack.Push(e);
+            // The value before the change is kept as the entry's NewValue, for Undo.
+            settingChangingStack.Push(new System.Configuration.SettingChangingEventArgs(
+                e.SettingName, e.SettingClass, e.SettingKey, this[e.SettingName], e.Cancel));
         }
         
         private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
@@ -57,7 +59,9 @@ namespace PMC.Properties {
         
         public void Undo() {
             System.Configuration.SettingChangingEventArgs args = settingChangingStack.Pop();
-            this[args.SettingName] = args.SettingKey;
+            this[args.SettingName] = args.NewValue;
+            // Drops the entry that the assignment above pushed.
+            settingChangingStack.Pop();
         }
         
         public static Settings Default {

@@ -1,0 +1,7 @@
+namespace PMC.Interfaces
+{
+    public interface INotifyProgress
+    {
+        void NotifyProgress(int percent);
+    }
+}

@@ -1,0 +1,9 @@
+namespace PMC.Interfaces
+{
+    /// <summary>
+    /// The window that holds the panels.
+    /// </summary>
+    public interface ITransitionable
+    {
+    }
+}

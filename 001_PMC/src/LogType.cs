@@ -1,0 +1,7 @@
+namespace PMC
+{
+    public enum LogType
+    {
+        Exception
+    }
+}
