@@ -169,6 +169,18 @@ namespace Tests
         }
 
         [Fact]
+        public void SavedSettingsReadBackTheirValues()
+        {
+            Settings.Default.SessionFileExtension = "*.saved";
+            Settings.Default.Save();
+            Settings.Default.Reload();
+
+            Assert.Equal("*.saved", Settings.Default.SessionFileExtension);
+            Assert.Equal("Expressions.xml", Settings.Default.ExpressionsFile);
+            Assert.Equal(0, Settings.Default.NumChanges);
+        }
+
+        [Fact]
         public void ScriptInfoIsThatOfTheLanguageElseTheFirst()
         {
             var info = new TwoLanguages();
