@@ -200,6 +200,7 @@ namespace PMCgui
 			col.Name = columnName;
 			col.HeaderText = columnAlias;
 			col.DataPropertyName = columnName;
+			col.ValueType = typeof(T).GetProperty(columnName, bindingFlags).PropertyType;
 			
 
 			dgvMain.Columns.Add(col);

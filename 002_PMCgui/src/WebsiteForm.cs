@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using PMC;
+using PMC.Handlers;
 using PMC.Plugins;
 using PMC.Scripts;
 using PMC.Structs;
@@ -97,7 +98,7 @@ namespace PMCgui
 			// For an existing site, the second button deletes the site. For a new site, it only
 			// closes the form.
 			if (current != null)
-				current.Delete();
+				EWebsite.Instance.RemoveWebsite(current);
 		}
 	}
 }
