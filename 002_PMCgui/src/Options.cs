@@ -21,7 +21,7 @@ namespace PMCgui
 		public Options()
 		{
 			Text = Language.Options;
-			ClientSize = new Size(440, 400);
+			ClientSize = new Size(520, 400);
 			StartPosition = FormStartPosition.CenterParent;
 
 			var tabs = new TabControl { Dock = DockStyle.Fill };
