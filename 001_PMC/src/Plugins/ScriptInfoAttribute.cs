@@ -18,10 +18,10 @@ namespace PMC.Plugins
             CultureInfo = cultureInfo;
         }
 
-        public string Name { get; private set; }
-        public string Description { get; private set; }
-        public string Author { get; private set; }
-        public string Version { get; private set; }
-        public string CultureInfo { get; private set; }
+        public string Name { get; }
+        public string Description { get; }
+        public string Author { get; }
+        public string Version { get; }
+        public string CultureInfo { get; }
     }
 }
