@@ -41,7 +41,7 @@ namespace Tests
         {
         }
 
-        private static Website Site(string name)
+        internal static Website Site(string name)
         {
             return new Website { Name = name, Webpage = new Uri("http://" + name + ".example/"), Username = "u", Password = "p" };
         }

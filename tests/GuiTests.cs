@@ -15,11 +15,6 @@ namespace Tests
 {
     public class GuiTests
     {
-        private static Website Site(string name)
-        {
-            return new Website { Name = name, Webpage = new Uri("http://" + name + ".example/"), Username = "u", Password = "p" };
-        }
-
         private static DatagridPanel<Website> ShownGrid(IList<Website> sites, params string[] columns)
         {
             var panel = new DatagridPanel<Website>(sites, columns) { Dock = DockStyle.Fill };
@@ -82,7 +77,7 @@ namespace Tests
         public void AnEditInAPinnedRowIsCopiedIntoEveryPinnedRow()
         {
             Folders.Fresh();
-            var sites = new BindingList<Website> { Site("a"), Site("b"), Site("c") };
+            var sites = new BindingList<Website> { CoreTests.Site("a"), CoreTests.Site("b"), CoreTests.Site("c") };
             DataGridView grid = ShownGrid(sites, "Name", "Username").Datagridview;
             grid.ClearSelection();
             grid.Rows[0].Selected = true;
@@ -102,7 +97,7 @@ namespace Tests
         public void AUriCellTakesOnlyAnAbsoluteUri()
         {
             Folders.Fresh();
-            var sites = new BindingList<Website> { Site("a") };
+            var sites = new BindingList<Website> { CoreTests.Site("a") };
             DataGridView grid = ShownGrid(sites, "Name", "Webpage").Datagridview;
             grid.CurrentCell = grid.Rows[0].Cells["Webpage"];
 
