@@ -53,11 +53,10 @@ namespace PMC.Properties {
         }
         
         private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
-            // Mono writes a setting that still holds its default value as empty; given its own
-            // value again, it is written as it is.
+            // Mono writes a setting that still holds its default value as empty; each value, given
+            // its own value again, is written as it is.
             foreach (System.Configuration.SettingsPropertyValue value in PropertyValues)
-                if (value.UsingDefaultValue)
-                    value.PropertyValue = value.PropertyValue;
+                value.PropertyValue = value.PropertyValue;
             settingChangingStack = 
                 new System.Collections.Generic.Stack<System.Configuration.SettingChangingEventArgs>();
         }
