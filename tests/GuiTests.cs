@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using PMC.Handlers;
 using PMC.Properties;
@@ -63,6 +64,15 @@ namespace Tests
             }
             Assert.Equal(new[] { "b", "bob" }, new[] { site.Name, site.Username });
             EWebsite.Instance.Save();
+
+            using (var form = new WebsiteForm(site))
+            {
+                form.Show();
+                // Escape, as a key press reaches the form, closes it and keeps the site.
+                typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { Keys.Escape });
+                Assert.False(form.Visible);
+            }
+            Assert.Same(site, EWebsite.Instance.Single());
 
             using (var form = new WebsiteForm(site))
             {

@@ -100,5 +100,16 @@ namespace PMCgui
 			if (current != null)
 				EWebsite.Instance.RemoveWebsite(current);
 		}
+
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			// Escape only closes the form: on an existing site, the cancel button deletes it.
+			if (keyData == Keys.Escape && current != null)
+			{
+				Close();
+				return true;
+			}
+			return base.ProcessDialogKey(keyData);
+		}
 	}
 }
