@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -32,10 +33,13 @@ namespace Tests
             var finished = new ManualResetEventSlim();
             extension.Finished += (sender, e) => finished.Set();
 
+            // The run's thread takes a culture whose date separator is ".".
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
             extension.Process(new DateTime(2026, 12, 24));
             // The progress window is updated through Invoke, so this thread keeps pumping messages.
             for (DateTime until = DateTime.Now.AddSeconds(30); !finished.IsSet && DateTime.Now < until; )
                 Application.DoEvents();
+            CultureInfo.DefaultThreadCurrentCulture = null;
 
             Assert.True(finished.IsSet);
             var web = new WebClient();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -56,9 +57,8 @@ namespace VacationExtension
 
 				i++;
 
-				// In a custom format, "/" prints the culture's date separator. Where that is "-",
-				// it is replaced by the encoded slash; a "/" separator is sent as is.
-				string datestring = String.Format("{0:MM/dd/yyyy}", date).Replace("-", "%2F");
+				// The invariant culture's date separator is "/", which is sent as is.
+				string datestring = String.Format(CultureInfo.InvariantCulture, "{0:MM/dd/yyyy}", date).Replace("-", "%2F");
 
 				foreach (string s in relativeUris)
 				{
