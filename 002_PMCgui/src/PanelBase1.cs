@@ -34,7 +34,7 @@ namespace PMCgui {
             menuStrip.Items.Add(Settings);
             menuStrip.Items.Add(Website);
             File.DropDownItems.Add(OpenFile);
-            File.DropDownItems.Add(PerformUpdate);
+            File.DropDownItems.Add(Language.Perform_Update, null, PerformUpdate_Click);
             Settings.DropDownItems.Add(PerformUpdate);
             // The "-" text yields a separator between the update and options entries.
             Settings.DropDownItems.Add("-");
@@ -80,6 +80,8 @@ namespace PMCgui {
                     }
                 } catch (ArgumentException) {
                     MessageBox.Show("You have recently tried updating, please try again later!");
+                } catch (Exception ex) when (ex is System.Net.WebException || ex is System.IO.IOException) {
+                    MessageBox.Show(Language.Instance.ErrorOccured);
                 }
                 // The wait dialog belongs to the UI thread, so it is closed through Invoke.
                 Invoke(new MethodInvoker(dialog.Close));
