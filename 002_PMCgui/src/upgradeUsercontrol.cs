@@ -20,40 +20,42 @@ namespace PMCgui
 
 		private void btnWebsite_Click(object sender, EventArgs e)
 		{
-			var d = new OpenFileDialog { Filter = Language.Instance.PMCWebsiteFile + " | websites.ini|All files | *.*" };
-
-			var result = d.ShowDialog();
-
-			if (result == DialogResult.OK)
+			using (var d = new OpenFileDialog { Filter = Language.Instance.PMCWebsiteFile + " | websites.ini|All files | *.*" })
 			{
-				try
+				var result = d.ShowDialog();
+
+				if (result == DialogResult.OK)
 				{
-					// A new OverrideConfirm object is created for each import, and the third
-					// argument is always null here.
-					Upgrade.UpgradeWebsites(d.FileName, new OverrideConfirm(), null);
-				}
-				catch (Exception)
-				{
-					MessageBox.Show(Language.Instance.ErrorOccured);
+					try
+					{
+						// A new OverrideConfirm object is created for each import, and the third
+						// argument is always null here.
+						Upgrade.UpgradeWebsites(d.FileName, new OverrideConfirm(), null);
+					}
+					catch (Exception)
+					{
+						MessageBox.Show(Language.Instance.ErrorOccured);
+					}
 				}
 			}
 		}
 
 		private void btnImportExpressions_Click(object sender, EventArgs e)
 		{
-			var d = new OpenFileDialog { Filter = Language.Instance.PMCExpressionFile + " | exc.ini|All files | *.*" };
-
-			var result = d.ShowDialog();
-
-			if (result == DialogResult.OK)
+			using (var d = new OpenFileDialog { Filter = Language.Instance.PMCExpressionFile + " | exc.ini|All files | *.*" })
 			{
-				try
+				var result = d.ShowDialog();
+
+				if (result == DialogResult.OK)
 				{
-					Upgrade.UpgradeExpressions(d.FileName, new OverrideConfirm());
-				}
-				catch (Exception)
-				{
-					MessageBox.Show(Language.Instance.ErrorOccured);
+					try
+					{
+						Upgrade.UpgradeExpressions(d.FileName, new OverrideConfirm());
+					}
+					catch (Exception)
+					{
+						MessageBox.Show(Language.Instance.ErrorOccured);
+					}
 				}
 			}
 		}
