@@ -27,7 +27,7 @@ namespace Tests
             string dir = Folders.Fresh();
             Uri stub = Folders.Stub("site=a:y4:alice:secret", "site=b:y5:bob:p&w", "site=c:y4:carol:right");
             Global.XMLSerialize(dir + "Settings/VacationExtension.xml", new BindingList<Website>
-                { Site(stub, "a", "alice", "secret"), Site(stub, "b", "bob", "p&w"), Site(stub, "c", "carol", "wrong") });
+                { Site(stub, "a", "alice", "secret"), Site(stub, "b", "bob", "p&w"), Site(stub, "c", "carol", "wrong"), Site(stub, "d", "dan", "pw") });
             var extension = new VacationExtension.VacationExtension();
             extension.Load();
             var finished = new ManualResetEventSlim();
@@ -46,8 +46,9 @@ namespace Tests
             Assert.Equal("12/24/2026", web.DownloadString(new Uri(stub, "a/vacation")));
             Assert.Equal("12/24/2026", web.DownloadString(new Uri(stub, "b/vacation")));
             Assert.Equal("", web.DownloadString(new Uri(stub, "c/vacation")));
-            // The y4 page of site b and both pages of site c were refused; the run went on.
-            Assert.Equal(4, File.ReadAllLines(dir + "log.txt").Length);
+            // The y4 page of site b, both pages of site c, and the login and both pages of site d,
+            // which the stub does not serve, were refused; the run went on.
+            Assert.Equal(7, File.ReadAllLines(dir + "log.txt").Length);
         }
 
         [Fact]

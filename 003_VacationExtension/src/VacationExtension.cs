@@ -53,7 +53,14 @@ namespace VacationExtension
 
 			foreach (Website w in websites)
 			{
-				w.Login();
+				try
+				{
+					w.Login();
+				}
+				catch (WebException e)
+				{
+					Log.Instance.AddException(e);
+				}
 
 				i++;
 
