@@ -47,12 +47,12 @@ namespace PMC.Handlers
 			// Only the initial load is sorted. Reload keeps file order.
 			_Websites.Sort();
 		}
-        public Website this[string index]
+        public Website this[string name]
         {
             get
             {
                 // Returns null when no site has this name.
-                return _Websites.Find(c => c.Name == index);
+                return _Websites.Find(c => c.Name == name);
             }
         }
 		public void AddWebsite(Website w, IOverrideable overrideConfirmation)
@@ -132,17 +132,14 @@ namespace PMC.Handlers
 
         public void Load()
 		{
-            NoWebsiteFound = (IHandleable) Plugin<Script>.FindPlugin(Settings.Default.NoWebsiteFound, false).Instance;
+            NoWebsiteFound = Plugin<Script>.FindPlugin(Settings.Default.NoWebsiteFound, false).Instance;
             // If the folder is missing, the current list is kept. The fallback handler is resolved
             // before this check either way.
             if (!Directory.Exists(_websitesPath)) return;
             _Websites.Clear();
-            string[] WebsiteFiles = Directory.GetFiles(_websitesPath, "*.xml");
-            foreach (string file in WebsiteFiles)
+            foreach (string file in Directory.GetFiles(_websitesPath, "*.xml"))
             {
-                string temp = Path.GetFullPath(file);    
-                Website w = Website.Load(temp);
-                _Websites.Add(w);
+                _Websites.Add(Website.Load(Path.GetFullPath(file)));
             }
 		}
 
