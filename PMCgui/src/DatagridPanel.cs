@@ -19,26 +19,26 @@ namespace PMCgui
 {
 	public class Comparer<T> : IComparer<T>
 	{
-		private string compare;
-		public Comparer(string compare)
+		private string propertyName;
+		public Comparer(string propertyName)
 		{
-			this.compare = compare;
+			this.propertyName = propertyName;
 		}
 
 		/// <summary>
-		/// The property is looked up by name on every call, so compare must name a public instance
+		/// The property is looked up by name on every call, so propertyName must name a public instance
 		/// property of T. Convert.ToString turns a null value into an empty string. The comparison
 		/// is a culture-sensitive string order, so the values 10 and 9 compare as "10" before "9".
 		/// </summary>
 		public int Compare(T x, T y)
 		{
-			var prop = typeof(T).GetProperty(compare);
+			var prop = typeof(T).GetProperty(propertyName);
 
-			string la = Convert.ToString(prop.GetValue(x, null));
-			string ra = Convert.ToString(prop.GetValue(y, null));
+			string left = Convert.ToString(prop.GetValue(x, null));
+			string right = Convert.ToString(prop.GetValue(y, null));
 
 
-			return string.Compare(la, ra);
+			return string.Compare(left, right);
 		}
 	}
 	public partial class DatagridPanel<T>: UserControl
@@ -62,10 +62,10 @@ namespace PMCgui
 		public IList<T> ObjectList { get { return presentationObjects; } set { presentationObjects = value; Init(); } }
 		public DataGridView Datagridview { get { return dgvMain; } }
 
-		public DatagridPanel(IList<T> pObjects, string[] columnNames, string[] columAlias)
+		public DatagridPanel(IList<T> pObjects, string[] columnNames, string[] columnAlias)
 		{
 			// Init pairs names with aliases by index, so the two arrays must be the same length.
-			if (columnNames.Length!=columAlias.Length)
+			if (columnNames.Length!=columnAlias.Length)
 				throw new ArgumentException("Number of columns and alias do not match");
 
 			 
@@ -73,7 +73,7 @@ namespace PMCgui
 
 			presentationObjects = pObjects;
 			this.columnNames = columnNames;
-			columnAlias = columAlias;
+			this.columnAlias = columnAlias;
 
 			dgvMain.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			dgvMain.CurrentCellDirtyStateChanged += CommitEditMultipleRows;
@@ -195,7 +195,7 @@ namespace PMCgui
 
 		private void AddColumn(string columnName, string columnAlias)
 		{
-			var col = new DataGridViewTextBoxColumn() { DataPropertyName = Name };
+			var col = new DataGridViewTextBoxColumn();
 			
 			col.Name = columnName;
 			col.HeaderText = columnAlias;
