@@ -12,7 +12,7 @@ using PMC.Structs;
 
 namespace PMCgui
 {
-	public class MainPanel : PanelBase1
+	public class MainPanel : PanelBase
 	{
 		private readonly DatagridPanel<Website> grid;
 

@@ -13,7 +13,7 @@ using PMC.Interfaces;
 using System.Threading;
 
 namespace PMCgui {
-    public class PanelBase1 : UserControl {
+    public class PanelBase : UserControl {
 
         /// <summary>
         /// Only stored here, for subclasses to use.
@@ -27,7 +27,7 @@ namespace PMCgui {
         protected ToolStripMenuItem PerformUpdate = new ToolStripMenuItem(Language.Perform_Update);
         protected ToolStripMenuItem Options = new ToolStripMenuItem(Language.Options);
 
-        public PanelBase1(ITransitionable context) {
+        public PanelBase(ITransitionable context) {
             this.context = context;
             Dock = DockStyle.Fill;
             menuStrip.Items.Add(File);
