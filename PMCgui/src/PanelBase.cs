@@ -65,14 +65,14 @@ namespace PMCgui {
             dialog.Show();
             // The check runs off the UI thread so the wait dialog keeps painting; the message
             // boxes are shown from this worker thread.
-            new Thread(new ThreadStart(() => {
-                IUpdatable c = new PMC.Updater();
+            new Thread(() => {
+                IUpdatable updater = new PMC.Updater();
                 try {
-                    if (c.CheckUpdate()) {
+                    if (updater.CheckUpdate()) {
                         if (MessageBox.Show("There is a new update availlable, would you like to update?", "Update found", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                             // The updater's result is passed as text to Process.Start, and
                             // settings are saved only after that launch.
-                            System.Diagnostics.Process.Start(c.PerformUpdate().ToString());
+                            System.Diagnostics.Process.Start(updater.PerformUpdate().ToString());
                             PMC.Properties.Settings.Default.Save();
                         }
                     } else {
@@ -85,7 +85,7 @@ namespace PMCgui {
                 }
                 // The wait dialog belongs to the UI thread, so it is closed through Invoke.
                 Invoke(new MethodInvoker(dialog.Close));
-            })).Start();
+            }).Start();
 
         }
         protected Point GetRelativePoint(int x, int y) {
