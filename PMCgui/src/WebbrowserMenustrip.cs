@@ -126,9 +126,9 @@ namespace PMCgui
                 return;
 
             // The file is expected to hold the IList<Uri> that SaveSession wrote.
-            var o = PMC.Global.XMLDeserialize<IList<Uri>>(d.FileName);
+            var list = PMC.Global.XMLDeserialize<IList<Uri>>(d.FileName);
 
-            UriCollector.ActiveCollector.LoadUri(o);
+            UriCollector.ActiveCollector.LoadUri(list);
 
 
         }

@@ -22,9 +22,7 @@ namespace PMCgui
 		{
 			using (var d = new OpenFileDialog { Filter = Language.Instance.PMCWebsiteFile + " | websites.ini|All files | *.*" })
 			{
-				var result = d.ShowDialog();
-
-				if (result == DialogResult.OK)
+				if (d.ShowDialog() == DialogResult.OK)
 				{
 					try
 					{
@@ -44,9 +42,7 @@ namespace PMCgui
 		{
 			using (var d = new OpenFileDialog { Filter = Language.Instance.PMCExpressionFile + " | exc.ini|All files | *.*" })
 			{
-				var result = d.ShowDialog();
-
-				if (result == DialogResult.OK)
+				if (d.ShowDialog() == DialogResult.OK)
 				{
 					try
 					{
