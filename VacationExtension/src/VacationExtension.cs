@@ -39,12 +39,12 @@ namespace VacationExtension
 			INotifyProgress progress = new ProgressForm();
 
 			// Background, so an unfinished run does not keep the process alive on exit.
-			var t = new Thread(c => PrivateProcess(date, progress))
+			var thread = new Thread(() => PrivateProcess(date, progress))
 			{
 				IsBackground = true
 			};
-			t.SetApartmentState(ApartmentState.STA);
-			t.Start();
+			thread.SetApartmentState(ApartmentState.STA);
+			thread.Start();
 		}
 
 		private void PrivateProcess(DateTime date, INotifyProgress progress)
