@@ -26,9 +26,10 @@ namespace PMCgui
 		}
 
 		/// <summary>
-		/// The property is looked up by name on every call, so propertyName must name a public instance
-		/// property of T. Convert.ToString turns a null value into an empty string. The comparison
-		/// is a culture-sensitive string order, so the values 10 and 9 compare as "10" before "9".
+		/// The property is looked up by name on every call, so propertyName must name a public
+		/// instance property of T. Convert.ToString turns a null value into an empty string. The
+		/// comparison is a culture-sensitive string order, so the values 10 and 9 compare as "10"
+		/// before "9".
 		/// </summary>
 		public int Compare(T x, T y)
 		{
